@@ -3,6 +3,7 @@ namespace FishEyeProject
     using System;
     using System.Windows.Forms;
     using System.Drawing;
+    using System.Drawing.Imaging;
     using System.Diagnostics;
 
     using AForge.Video;
@@ -229,6 +230,10 @@ namespace FishEyeProject
             {
                 isVideoMode = true;
 
+                // The previous camera is closed first: closing it in OpenVideoSource would also
+                // clear the videoSource set below.
+                CloseCurrentVideoSource(true);
+
                 // create video source
                 videoSource = form.VideoDevice;
 
@@ -375,10 +380,9 @@ namespace FishEyeProject
 
         private void InitFocusLen(Size inputSize)
         {
-            // FOV is in degrees, but Math.Sin takes radians, and FOV / 2 is integer division. With
-            // FOV 180 this is sin(90 rad) ≈ 0.894, so a 640-wide input gives |640 / (5 × 0.894)| ≈
-            // 143. Math.Abs guards against sines that come out negative for other FOV values.
-            focusLen = Math.Abs((int)(inputSize.Width / (5.0 * Math.Sin(FOV / 2))));
+            // FOV is in degrees, so its half is turned into radians for Math.Sin. With FOV 180 a
+            // 640-wide input gives 640 / (5 × sin 90°) = 128.
+            focusLen = Math.Abs((int)(inputSize.Width / (5.0 * Math.Sin(FOV / 2.0 * Math.PI / 180.0))));
 
             // 焦点距離(focusLen)調整用GUIの初期化
             trackBarFocLen.Value = focusLen;
@@ -506,8 +510,9 @@ namespace FishEyeProject
         /// </summary>
         private void FishEyeCorrectionProcess()
         {
-            // The lock covers only the null check. After it is released, inputImage may be
-            // replaced by the frame handler while the map is built and applied.
+            // The lock covers only the null check. The frame handler does not replace inputImage
+            // while the worker is busy, but a stop may dispose it, so BilinearInterpolation reads it
+            // under the lock again.
             lock(locker)
             {
                 if (inputImage == null)
@@ -525,6 +530,94 @@ namespace FishEyeProject
 
             // 変換実行
             this.BilinearInterpolation();
+        }
+
+        /// <summary>
+        /// 座標マップと補間係数に従い，入力画像を双一次補間して歪み補正画像を作る．
+        /// </summary>
+        private unsafe void BilinearInterpolation()
+        {
+            DateTime interpolationStart = DateTime.Now;
+
+            // The output is the size of the map, which BuildCoordMap sized from outImageSize, so a
+            // size changed meanwhile takes effect with the next map.
+            RealPoint[,] map = fishEyeRealCoordMap;
+            Coefficient[,] coefficients = coeff;
+            Point offset = inputOffset;
+            int outHeight = map.GetLength(0);
+            int outWidth = map.GetLength(1);
+
+            Bitmap result = new Bitmap(outWidth, outHeight, PixelFormat.Format24bppRgb);
+            BitmapData outData = result.LockBits(new Rectangle(0, 0, outWidth, outHeight), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+
+            lock (locker)
+            {
+                if (inputImage == null)
+                {
+                    result.UnlockBits(outData);
+                    result.Dispose();
+                    return;
+                }
+
+                int inWidth = inputImage.Width;
+                int inHeight = inputImage.Height;
+                BitmapData inData = inputImage.LockBits(new Rectangle(0, 0, inWidth, inHeight), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+
+                for (int Y = 0; Y < outHeight; Y++)
+                {
+                    MyColor* outRow = (MyColor*)((byte*)outData.Scan0 + (Y * outData.Stride));
+
+                    for (int X = 0; X < outWidth; X++)
+                    {
+                        int x1 = (int)Math.Floor(map[Y, X].X + offset.X);
+                        int y1 = (int)Math.Floor(map[Y, X].Y + offset.Y);
+                        int x2 = x1 + 1;
+                        int y2 = y1 + 1;
+
+                        // 近傍画素が入力画像の外にあれば黒
+                        if (x1 < 0 || y1 < 0 || x2 >= inWidth || y2 >= inHeight)
+                        {
+                            outRow[X] = new MyColor();
+                            continue;
+                        }
+
+                        MyColor* row1 = (MyColor*)((byte*)inData.Scan0 + (y1 * inData.Stride));
+                        MyColor* row2 = (MyColor*)((byte*)inData.Scan0 + (y2 * inData.Stride));
+                        Coefficient c = coefficients[Y, X];
+
+                        outRow[X].B = (byte)((c.c1 * row1[x1].B) + (c.c2 * row1[x2].B) + (c.c3 * row2[x1].B) + (c.c4 * row2[x2].B) + 0.5f);
+                        outRow[X].G = (byte)((c.c1 * row1[x1].G) + (c.c2 * row1[x2].G) + (c.c3 * row2[x1].G) + (c.c4 * row2[x2].G) + 0.5f);
+                        outRow[X].R = (byte)((c.c1 * row1[x1].R) + (c.c2 * row1[x2].R) + (c.c3 * row2[x1].R) + (c.c4 * row2[x2].R) + 0.5f);
+                    }
+                }
+
+                inputImage.UnlockBits(inData);
+            }
+
+            result.UnlockBits(outData);
+
+            TimeSpan coordMapBuildTime = timeTook;
+            TimeSpan processingTime = DateTime.Now - interpolationStart;
+
+            // The display is updated on the UI thread, so the previous output is disposed only
+            // once pictureBox2 no longer paints it.
+            this.BeginInvoke(new MethodInvoker(delegate
+            {
+                lock (outImageLocker)
+                {
+                    Bitmap previousOutput = outputImage;
+                    outputImage = result;
+                    pictureBox2.Image = result;
+
+                    if (previousOutput != null)
+                    {
+                        previousOutput.Dispose();
+                    }
+                }
+
+                labelCoordMapBuild.Text = "マップ作成: " + coordMapBuildTime.TotalMilliseconds.ToString("F0") + " ms";
+                labelProcessing.Text = "補正処理: " + processingTime.TotalMilliseconds.ToString("F0") + " ms";
+            }));
         }
 
         /// <summary>
