@@ -29,16 +29,6 @@ namespace FishEyeProject.Tests
             return (T)target.GetType().GetField(name, Members).GetValue(target);
         }
 
-        public static void Set(object target, string name, object value)
-        {
-            target.GetType().GetField(name, Members).SetValue(target, value);
-        }
-
-        public static void Call(object target, string name)
-        {
-            target.GetType().GetMethod(name, Members, null, Type.EmptyTypes, null).Invoke(target, null);
-        }
-
         public static void Click(object target, string name)
         {
             Get<ToolStripItem>(target, name).PerformClick();
