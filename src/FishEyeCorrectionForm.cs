@@ -433,6 +433,16 @@ namespace FishEyeProject
             this.FishEyeCorrectionProcess();
         }
 
+        // A still image in continuous mode is corrected again when a setting changed during the run.
+        // Without an image the run ends before the map is built, so it is not repeated.
+        private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            if (isCoordMapStale & isAutoProcess & (!isVideoMode) & inputImage != null)
+            {
+                backgroundWorker1.RunWorkerAsync();
+            }
+        }
+
         /// <summary>
         /// 接続されているVideoDevicesをチェックする．
         /// これはFormのLoadメソッドで呼ばれるイベントでないといけない（ハズ）．
@@ -676,6 +686,10 @@ namespace FishEyeProject
             timeStart = DateTime.Now;
             Point outOptCenter = new Point();
 
+            // The map is marked current before it is built, so a setting changed during the build
+            // marks it stale again.
+            isCoordMapStale = false;
+
             // do processing
             // 入力画像のサイズ(inputImage.Width, inputImage.Height)と
             // そのオフセットは外部から与えられる（デフォルトでは，画像の中央が原点となるよう
@@ -739,9 +753,6 @@ namespace FishEyeProject
                     coeff[Y, X].c4 = (rpx - (float)x1) * (rpy - (float)y1);
                 }
             } // end of do procesing for each position of output image
-
-            // Coordinate managing is no more stale.
-            isCoordMapStale = false;
 
             timeEnd = DateTime.Now;
             timeTook = timeEnd - timeStart;

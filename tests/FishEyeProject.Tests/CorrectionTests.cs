@@ -120,5 +120,38 @@ namespace FishEyeProject.Tests
                 Ui.PumpUntil(() => outputBox.Image != shown);
             }
         }
+
+        [Fact]
+        public void AFocalLengthSetWhileTheMapIsBuiltEndsWithTheOutputOfTheLastValue()
+        {
+            using (FishEyeCorrectionForm form = Ui.NewForm())
+            {
+                Ui.OpenImage(form, Ui.WriteImage(Ui.NewFolder(), "large.png", 1280, 960, 2));
+                PictureBox outputBox = Ui.Get<PictureBox>(form, "pictureBox2");
+                TextBox focalLength = Ui.Get<TextBox>(form, "textBoxFocLen");
+                BackgroundWorker worker = Ui.Get<BackgroundWorker>(form, "backgroundWorker1");
+
+                focalLength.Text = "600";
+                Ui.PumpUntil(() => !worker.IsBusy);
+                Bitmap expected = (Bitmap)outputBox.Image.Clone();
+
+                // The second value comes while the map for the first one is being built.
+                focalLength.Text = "60";
+                System.Threading.Thread.Sleep(50);
+                focalLength.Text = "600";
+                Ui.PumpUntil(() => !worker.IsBusy);
+
+                Bitmap output = (Bitmap)outputBox.Image;
+                for (int y = 0; y < output.Height; y += 5)
+                {
+                    for (int x = 0; x < output.Width; x += 5)
+                    {
+                        Assert.Equal(expected.GetPixel(x, y), output.GetPixel(x, y));
+                    }
+                }
+
+                expected.Dispose();
+            }
+        }
     }
 }
