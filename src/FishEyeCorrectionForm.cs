@@ -162,6 +162,10 @@ namespace FishEyeProject
             {
                 try
                 {
+                    // The file is decoded first, so a file that cannot be opened leaves the shown
+                    // image and the camera as they are.
+                    Bitmap openedImage = new Bitmap(openFileDialog1.FileName);
+
                     // ビデオ入力がバックエンドで動いているかもしれないため．
                     CloseCurrentVideoSource(isStop: true);
                     isVideoMode = false;
@@ -172,15 +176,19 @@ namespace FishEyeProject
                         pictureBox1.Image.Dispose();
                     }
 
-                    pictureBox1.Image = new Bitmap(openFileDialog1.FileName);
+                    pictureBox1.Image = openedImage;
 
                     // process用に内部で保持する画像も更新する
-                    if (inputImage != null)
+                    // Under the lock, as a run may be reading the previous image.
+                    lock (locker)
                     {
-                        inputImage.Dispose();
-                    }
+                        if (inputImage != null)
+                        {
+                            inputImage.Dispose();
+                        }
 
-                    inputImage = new Bitmap(openFileDialog1.FileName);
+                        inputImage = new Bitmap(openFileDialog1.FileName);
+                    }
                     inputImageSize = inputImage.Size;
 
                     // Size-dependent state (offset, output size, focal length and map) is reset
@@ -216,8 +224,13 @@ namespace FishEyeProject
                         backgroundWorker1.RunWorkerAsync();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(
+                        "画像を開けませんでした: " + ex.Message,
+                        "エラー",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
                 }
             }
         }
@@ -244,6 +257,8 @@ namespace FishEyeProject
                 // open it
                 OpenVideoSource(videoSource);
             }
+
+            form.Dispose();
         }
 
         private void SaveFile()
@@ -359,8 +374,13 @@ namespace FishEyeProject
 
                     saveTarget.Save(saveFileDialog1.FileName, imageFormat);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(
+                        "画像を保存できませんでした: " + ex.Message,
+                        "エラー",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
                 }
             }
         }
@@ -381,8 +401,9 @@ namespace FishEyeProject
         private void InitFocusLen(Size inputSize)
         {
             // FOV is in degrees, so its half is turned into radians for Math.Sin. With FOV 180 a
-            // 640-wide input gives 640 / (5 × sin 90°) = 128.
-            focusLen = Math.Abs((int)(inputSize.Width / (5.0 * Math.Sin(FOV / 2.0 * Math.PI / 180.0))));
+            // 640-wide input gives 640 / (5 × sin 90°) = 128. As for typed values, the result is
+            // kept within the trackbar's range, which a small or very wide input leaves.
+            focusLen = Math.Max(Math.Min(Math.Abs((int)(inputSize.Width / (5.0 * Math.Sin(FOV / 2.0 * Math.PI / 180.0)))), trackBarFocLen.Maximum), trackBarFocLen.Minimum);
 
             // 焦点距離(focusLen)調整用GUIの初期化
             trackBarFocLen.Value = focusLen;
@@ -690,28 +711,32 @@ namespace FishEyeProject
             // marks it stale again.
             isCoordMapStale = false;
 
+            // The size is read once, as a size set from the dialog during the build marks the map
+            // stale and takes effect with the next one.
+            Size outSize = outImageSize;
+
             // do processing
             // 入力画像のサイズ(inputImage.Width, inputImage.Height)と
             // そのオフセットは外部から与えられる（デフォルトでは，画像の中央が原点となるよう
             // プログラム開始直後に指定される）
 
-            fishEyeRealCoordMap = new RealPoint[outImageSize.Height, outImageSize.Width];
-            coeff = new Coefficient[outImageSize.Height, outImageSize.Width];
+            fishEyeRealCoordMap = new RealPoint[outSize.Height, outSize.Width];
+            coeff = new Coefficient[outSize.Height, outSize.Width];
 
             // 出力画像の中心・入力画像と異なるサイズを選択できる
             // MatlabでのX=Y=-1の範囲にデータ入力するためにはどうすればいいかってのと同じイメージ．
             // Matlab : https://jp.mathworks.com/help/vision/examples/point-feature-matching-on-the-wall-painting-and-its-projection.html
 
-            outOptCenter.X = (int)outImageSize.Width / 2;
-            outOptCenter.Y = (int)outImageSize.Height / 2;
+            outOptCenter.X = (int)outSize.Width / 2;
+            outOptCenter.Y = (int)outSize.Height / 2;
 
             RealPoint rp;
             float rpx, rpy;
             int x1, x2, y1, y2;
 
-            for (int Y = 0; Y < outImageSize.Height; Y++)
+            for (int Y = 0; Y < outSize.Height; Y++)
             {
-                for (int X = 0; X < outImageSize.Width; X++)
+                for (int X = 0; X < outSize.Width; X++)
                 {
                     // 射影変換後の座標を求める．これは入力画像から求まるので
                     // 出力を求めるために，呼び出し元では入力画像を参照する.
@@ -879,7 +904,25 @@ namespace FishEyeProject
         private void videoSourcePlayer1_NewFrame(object sender, ref Bitmap image)
         {
             // 取り込んだ画像に対して処理中は入力しないまま表示更新する
-            pictureBox1.Image = image;
+            // This runs on the capture thread and the player disposes its frame after the next
+            // one, so a copy is shown from the UI thread, unless the camera has been paused or
+            // stopped since.
+            Bitmap shownFrame = (Bitmap)image.Clone();
+            this.BeginInvoke(new MethodInvoker(delegate
+            {
+                if (!videoSourcePlayer1.IsRunning)
+                {
+                    shownFrame.Dispose();
+                    return;
+                }
+
+                Image previousFrame = pictureBox1.Image;
+                pictureBox1.Image = shownFrame;
+                if (previousFrame != null)
+                {
+                    previousFrame.Dispose();
+                }
+            }));
 
             // While the worker is busy, new frames are shown but not queued, so continuous
             // processing drops frames instead of backing up.

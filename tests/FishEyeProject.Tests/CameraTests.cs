@@ -3,6 +3,7 @@ namespace FishEyeProject.Tests
     using System;
     using System.Drawing;
     using System.Globalization;
+    using System.Threading;
     using System.Windows.Forms;
 
     using AForge.Controls;
@@ -37,6 +38,11 @@ namespace FishEyeProject.Tests
                 PictureBox output = Ui.Get<PictureBox>(form, "pictureBox2");
                 VideoSourcePlayer player = Ui.Get<VideoSourcePlayer>(form, "videoSourcePlayer1");
 
+                // Frames come on the capture thread, and must be shown from this one.
+                int uiThread = Thread.CurrentThread.ManagedThreadId;
+                int shownFrom = uiThread;
+                input.Invalidated += delegate { shownFrom = Thread.CurrentThread.ManagedThreadId; };
+
                 Assert.Equal("ビデオモード", Ui.Label(form, "labelInputInfo"));
                 Assert.Equal("入力: 160 x 120", Ui.Label(form, "labelInputSize"));
                 Assert.Equal("出力: 240 x 144", Ui.Label(form, "labelOutputSize"));
@@ -45,6 +51,7 @@ namespace FishEyeProject.Tests
                 Image shown = output.Image;
                 Ui.PumpUntil(() => output.Image != shown);
                 Ui.PumpUntil(() => Ui.Label(form, "labelFPS").EndsWith(" fps") && double.Parse(Ui.Label(form, "labelFPS").Split(' ')[0], CultureInfo.CurrentCulture) > 5);
+                Assert.Equal(uiThread, shownFrom);
 
                 Ui.Click(form, "ToolStripMenuItemPause");
                 AssertButtons(form, true, false, true);

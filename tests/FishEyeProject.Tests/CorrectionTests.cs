@@ -3,6 +3,7 @@ namespace FishEyeProject.Tests
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using System.IO;
     using System.Windows.Forms;
 
     using Xunit;
@@ -32,6 +33,62 @@ namespace FishEyeProject.Tests
                 Assert.Equal("出力: 960 x 576", Ui.Label(form, "labelOutputSize"));
                 Assert.Matches(@"^マップ作成: \d+ ms$", Ui.Label(form, "labelCoordMapBuild"));
                 Assert.Matches(@"^補正処理: \d+ ms$", Ui.Label(form, "labelProcessing"));
+            }
+        }
+
+        [Fact]
+        public void ASmallImageIsCorrectedAndAFileThatCannotBeOpenedIsReportedAndChangesNothing()
+        {
+            string folder = Ui.NewFolder();
+            string broken = Path.Combine(folder, "broken.png");
+            File.WriteAllBytes(broken, new byte[] { 1, 2, 3, 4 });
+
+            using (FishEyeCorrectionForm form = Ui.NewForm())
+            {
+                // 64 / (5 × sin 90°) is below the shortest focal length, 20.
+                Ui.OpenImage(form, Ui.WriteImage(folder, "small.png", 64, 48, 5));
+                Assert.Equal("20", Ui.Get<TextBox>(form, "textBoxFocLen").Text);
+                Image input = Ui.Get<PictureBox>(form, "pictureBox1").Image;
+                Image output = Ui.Get<PictureBox>(form, "pictureBox2").Image;
+
+                string caption = null;
+                Ui.Answer(
+                    () => Ui.Click(form, "fileMenuOpen"),
+                    dialog => Ui.ChooseFile(dialog, broken, 1),
+                    dialog => { caption = dialog.Text; dialog.Close(); });
+                Assert.Equal("エラー", caption);
+
+                Assert.Same(input, Ui.Get<PictureBox>(form, "pictureBox1").Image);
+                Assert.Equal(64, input.Width);
+                Assert.Same(output, Ui.Get<PictureBox>(form, "pictureBox2").Image);
+                Assert.Equal("入力: 64 x 48", Ui.Label(form, "labelInputSize"));
+            }
+        }
+
+        [Fact]
+        public void AnImageOpenedDuringARunLetsThatRunFinish()
+        {
+            string folder = Ui.NewFolder();
+            string second = Ui.WriteImage(folder, "second.png", 2000, 1500, 7);
+
+            using (FishEyeCorrectionForm form = Ui.NewForm())
+            {
+                Ui.OpenImage(form, Ui.WriteImage(folder, "first.png", 2000, 1500, 6));
+                PictureBox outputBox = Ui.Get<PictureBox>(form, "pictureBox2");
+                Image shown = outputBox.Image;
+                Ui.Get<RadioButton>(form, "radioButtonProcessOnce").Checked = true;
+
+                Ui.Answer(
+                    () =>
+                    {
+                        Ui.Get<Button>(form, "buttonProcess").PerformClick();
+                        Ui.Click(form, "fileMenuOpen");
+                    },
+                    dialog => Ui.ChooseFile(dialog, second, 1));
+
+                Ui.PumpUntil(() => !Ui.Get<BackgroundWorker>(form, "backgroundWorker1").IsBusy);
+                Ui.Pump(100);
+                Assert.NotSame(shown, outputBox.Image);
             }
         }
 

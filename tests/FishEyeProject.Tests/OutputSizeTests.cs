@@ -16,17 +16,41 @@ namespace FishEyeProject.Tests
             {
                 Ui.OpenImage(form, imagePath);
 
-                Ui.Answer(
-                    () => Ui.Click(form, "ToolStripMenuItemOutImageSizeChange"),
-                    dialog =>
-                    {
-                        Ui.Get<NumericUpDown>(dialog, "numericUpDownWidth").Value = 800;
-                        Ui.Get<NumericUpDown>(dialog, "numericUpDownHeight").Value = 600;
-                        ((Button)dialog.AcceptButton).PerformClick();
-                    });
+                SetSize(form, 800, 600);
 
                 Assert.Equal("出力: 800 x 600", Ui.Label(form, "labelOutputSize"));
                 Ui.PumpUntil(() => Ui.Get<PictureBox>(form, "pictureBox2").Image.Size == new Size(800, 600));
+            }
+        }
+
+        [Fact]
+        public void ASizeSetWhileTheMapIsBuiltLeavesThatRunToFinishAtTheSizeItBegan()
+        {
+            using (FishEyeCorrectionForm form = Ui.NewForm())
+            {
+                Ui.OpenImage(form, imagePath);
+                PictureBox outputBox = Ui.Get<PictureBox>(form, "pictureBox2");
+                Image shown = outputBox.Image;
+                Ui.Get<RadioButton>(form, "radioButtonProcessOnce").Checked = true;
+                SetSize(form, 4000, 2400);
+
+                // The wider size is set about a tenth of a second into the build, which takes more.
+                Ui.Answer(
+                    () =>
+                    {
+                        Ui.Get<Button>(form, "buttonProcess").PerformClick();
+                        Ui.Click(form, "ToolStripMenuItemOutImageSizeChange");
+                    },
+                    dialog =>
+                    {
+                        Ui.Get<NumericUpDown>(dialog, "numericUpDownWidth").Value = 4200;
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    });
+
+                Ui.PumpUntil(() => !Ui.Get<System.ComponentModel.BackgroundWorker>(form, "backgroundWorker1").IsBusy);
+                Ui.Pump(100);
+                Assert.NotSame(shown, outputBox.Image);
+                Assert.Equal(new Size(4000, 2400), outputBox.Image.Size);
             }
         }
 
@@ -71,6 +95,19 @@ namespace FishEyeProject.Tests
                 Ui.Pump(300);
                 Assert.Same(shown, Ui.Get<PictureBox>(form, "pictureBox2").Image);
             }
+        }
+
+        // 補正設定 > 出力画像サイズ変更, OK with the given size.
+        private static void SetSize(FishEyeCorrectionForm form, int width, int height)
+        {
+            Ui.Answer(
+                () => Ui.Click(form, "ToolStripMenuItemOutImageSizeChange"),
+                dialog =>
+                {
+                    Ui.Get<NumericUpDown>(dialog, "numericUpDownWidth").Value = width;
+                    Ui.Get<NumericUpDown>(dialog, "numericUpDownHeight").Value = height;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                });
         }
     }
 }

@@ -37,6 +37,27 @@ namespace FishEyeProject.Tests
         }
 
         [Fact]
+        public void ASaveThatFailsIsReported()
+        {
+            string folder = Ui.NewFolder();
+
+            // A name longer than the file system allows cannot be written.
+            string target = Path.Combine(folder, new string('a', 300) + ".png");
+
+            using (FishEyeCorrectionForm form = Ui.NewForm())
+            {
+                Ui.OpenImage(form, Ui.WriteImage(folder, "fisheye.png", 160, 120, 4));
+
+                string caption = null;
+                Ui.Answer(
+                    () => Ui.Click(form, "ToolStripMenuItemSaveImage"),
+                    dialog => Ui.ChooseFile(dialog, target, 3),
+                    dialog => { caption = dialog.Text; dialog.Close(); });
+                Assert.Equal("エラー", caption);
+            }
+        }
+
+        [Fact]
         public void SavingWithNoImageOpenWarns()
         {
             using (FishEyeCorrectionForm form = Ui.NewForm())

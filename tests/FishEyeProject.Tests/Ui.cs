@@ -35,12 +35,14 @@ namespace FishEyeProject.Tests
         }
 
         /// <summary>
-        /// Runs open, which shows a modal dialog, and hands the dialog to answer once it is shown.
-        /// A dialog still open five seconds after its answer is closed, and the test fails.
+        /// Runs open, which shows modal dialogs, and hands each dialog in turn to its answer once it
+        /// is shown. A dialog still open five seconds after its answer is closed, and the test fails.
         /// </summary>
-        public static void Answer(Action open, Action<Form> answer)
+        public static void Answer(Action open, params Action<Form>[] answers)
         {
             Stopwatch sinceAnswer = null;
+            Form answered = null;
+            int shown = 0;
             bool stuck = false;
 
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
@@ -54,10 +56,11 @@ namespace FishEyeProject.Tests
                         return;
                     }
 
-                    if (sinceAnswer == null)
+                    if (dialog != answered && shown < answers.Length)
                     {
                         sinceAnswer = Stopwatch.StartNew();
-                        answer(dialog);
+                        answered = dialog;
+                        answers[shown++](dialog);
                     }
                     else if (sinceAnswer.Elapsed > TimeSpan.FromSeconds(5))
                     {
@@ -69,8 +72,8 @@ namespace FishEyeProject.Tests
                 open();
             }
 
-            Assert.True(sinceAnswer != null, "no dialog was shown");
-            Assert.False(stuck, "the dialog stayed open after its answer");
+            Assert.True(shown == answers.Length, "a dialog was not shown");
+            Assert.False(stuck, "a dialog stayed open after its answer");
         }
 
         /// <summary>
