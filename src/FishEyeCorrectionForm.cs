@@ -394,8 +394,8 @@ namespace FishEyeProject
             inputImageSize = inputSize;
             // The optical centre is assumed at the image centre, using integer halves. For
             // example, a width of 641 gives X = 320.
-            inputOffset.X = (int)inputSize.Width / 2;
-            inputOffset.Y = (int)inputSize.Height / 2;
+            inputOffset.X = inputSize.Width / 2;
+            inputOffset.Y = inputSize.Height / 2;
         }
 
         private void InitFocusLen(Size inputSize)
@@ -727,8 +727,8 @@ namespace FishEyeProject
             // MatlabでのX=Y=-1の範囲にデータ入力するためにはどうすればいいかってのと同じイメージ．
             // Matlab : https://jp.mathworks.com/help/vision/examples/point-feature-matching-on-the-wall-painting-and-its-projection.html
 
-            outOptCenter.X = (int)outSize.Width / 2;
-            outOptCenter.Y = (int)outSize.Height / 2;
+            outOptCenter.X = outSize.Width / 2;
+            outOptCenter.Y = outSize.Height / 2;
 
             RealPoint rp;
             float rpx, rpy;
@@ -772,10 +772,10 @@ namespace FishEyeProject
                     // for (x2,y1), c3 for (x1,y2) and c4 for (x2,y2). Because x2−x1 = 1 and y2−y1
                     // = 1 after the bump above, they sum to 1. For example, rp = (3.25, 7.5) gives
                     // 0.375, 0.125, 0.375 and 0.125.
-                    coeff[Y, X].c1 = ((float)x2 - rpx) * ((float)y2 - rpy);
-                    coeff[Y, X].c2 = (rpx - (float)x1) * ((float)y2 - rpy);
-                    coeff[Y, X].c3 = ((float)x2 - rpx) * (rpy - (float)y1);
-                    coeff[Y, X].c4 = (rpx - (float)x1) * (rpy - (float)y1);
+                    coeff[Y, X].c1 = (x2 - rpx) * (y2 - rpy);
+                    coeff[Y, X].c2 = (rpx - x1) * (y2 - rpy);
+                    coeff[Y, X].c3 = (x2 - rpx) * (rpy - y1);
+                    coeff[Y, X].c4 = (rpx - x1) * (rpy - y1);
                 }
             } // end of do procesing for each position of output image
 
