@@ -355,20 +355,20 @@ namespace FishEyeProject
             {
                 try
                 {
-                    System.Drawing.Imaging.ImageFormat imageFormat;
+                    ImageFormat imageFormat;
                     switch (saveFileDialog1.FilterIndex)
                     {
                         case 1: // bmp
-                            imageFormat = System.Drawing.Imaging.ImageFormat.Bmp;
+                            imageFormat = ImageFormat.Bmp;
                             break;
                         case 2: // jpeg
-                            imageFormat = System.Drawing.Imaging.ImageFormat.Jpeg;
+                            imageFormat = ImageFormat.Jpeg;
                             break;
                         case 3: // png
-                            imageFormat = System.Drawing.Imaging.ImageFormat.Png;
+                            imageFormat = ImageFormat.Png;
                             break;
                         default:
-                            imageFormat = System.Drawing.Imaging.ImageFormat.Bmp;
+                            imageFormat = ImageFormat.Bmp;
                             break;
                     }
 
