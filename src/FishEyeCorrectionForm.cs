@@ -600,8 +600,10 @@ namespace FishEyeProject
 
                     for (int X = 0; X < outWidth; X++)
                     {
-                        int x1 = (int)Math.Floor(map[Y, X].X + offset.X);
-                        int y1 = (int)Math.Floor(map[Y, X].Y + offset.Y);
+                        // The neighbours are taken from the floor the weights were built on. Adding
+                        // the offset first would round a point just below an integer up to it.
+                        int x1 = (int)Math.Floor(map[Y, X].X) + offset.X;
+                        int y1 = (int)Math.Floor(map[Y, X].Y) + offset.Y;
                         int x2 = x1 + 1;
                         int y2 = y1 + 1;
 

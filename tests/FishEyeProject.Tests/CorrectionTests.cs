@@ -24,6 +24,9 @@ namespace FishEyeProject.Tests
                 using (Bitmap input = new Bitmap(imagePath))
                 {
                     Assert.Equal(input.GetPixel(320, 240), output.GetPixel(480, 288));
+
+                    // Beside the centre the correction is almost unscaled: 0.9999924 px from it.
+                    Assert.Equal(input.GetPixel(321, 240), output.GetPixel(481, 288));
                 }
 
                 // 640 / (5 × sin 90°)
